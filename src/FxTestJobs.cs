@@ -1,0 +1,13 @@
+namespace FxTest
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    public class FxTestJobs
+    {
+        public FxTestJobs()
+        {
+        }
+
+    }
+}
