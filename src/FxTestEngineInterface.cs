@@ -4,9 +4,6 @@ using System.Runtime.ConstrainedExecution;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using FxEmailSend;
-using FxCommon;
-using FxTestEngineControl;
 
 
 namespace FxTest

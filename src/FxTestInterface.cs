@@ -1,4 +1,3 @@
-using FxCommon;
 
 namespace FxTest
 {

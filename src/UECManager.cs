@@ -143,6 +143,13 @@ namespace FxTest
     }
 
     /// <summary>
+    /// One tracking area of RANInfo.SupportedTAList.
+    /// </summary>
+    public class SupportedTAItem
+    {
+    }
+
+    /// <summary>
     /// The request carries SupportedTAList as a single string, while RANInfo holds a typed list, so
     /// the two must be converted when copying between them.
     /// </summary>
@@ -251,6 +258,13 @@ namespace FxTest
 
         public uint ID { get; set; }
         public List<ScenarioStepDict> Dict { get; set; }
+    }
+
+    /// <summary>
+    /// One entry of FxTestApplication.ScenarioList.
+    /// </summary>
+    public class Scenario
+    {
     }
 
 

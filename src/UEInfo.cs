@@ -233,7 +233,7 @@ namespace FxTest
             return "";
         }
         /// <summary>
-        /// Composition order: NAS text first, then any nonzero NGAP cause type replaces it
+        /// Composition order: NAS text first, then an NGAP error replaces it
         /// completely, then the application error is appended with " - ". For example, NAS message
         /// 68 with cause 3 and AppError 1 gives "REGISTRATION_REJECT - Illegal_UE -
         /// RAN-AMF-Connection Not Found".
@@ -259,9 +259,9 @@ namespace FxTest
                     s = get_nas_cause();
                 }
 
-                // A cause type of 0 never enters this block, so the radioNetwork case never runs
-                // and radioNetwork causes are not shown.
-                if (NGAPErrorCauseType != 0)
+                // A radioNetwork cause has type 0, so the block is entered for an NGAP error
+                // message as well as for a nonzero cause type.
+                if (NGAPErrorMessage != 0 || NGAPErrorCauseType != 0)
                 {
                     switch (NGAPErrorCauseType)
                     {

@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace FxTest
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            FxTestApplication.IsAppRunning = true;
+            FxTestApplication.MainFom = new FxTestTerminal();
+            Application.Run(FxTestApplication.MainFom);
+            FxTestApplication.IsAppRunning = false;
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+using FxTest;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FxTest.Tests
+{
+    /// <summary>
+    /// The engine stand-in on a free loopback port, with a client connected to it.
+    /// </summary>
+    public sealed class EngineConnection : IDisposable
+    {
+        public FxTestEngine.Engine Engine;
+        public FxTestSocket Socket;
+
+        public EngineConnection()
+        {
+            Engine = new FxTestEngine.Engine("001", "01", 1, 20);
+            Engine.Start(0);
+            Socket = FxTestApplication.StartClient(new FxTestServer() { Host = "127.0.0.1", Port = Engine.Port });
+        }
+
+        public void Dispose()
+        {
+            Socket.ForceClose();
+            Engine.Stop();
+        }
+    }
+
+    public static class UI
+    {
+        /// <summary>
+        /// Shows the control in a form so that it has a handle for Invoke.
+        /// </summary>
+        public static Form Host(Control control)
+        {
+            Form form = new Form() { Width = 1000, Height = 600 };
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            return form;
+        }
+
+        public static void PumpUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting for the engine's reply");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>
+        /// Runs the action and closes every message box it opens; gives their texts.
+        /// </summary>
+        public static List<string> CloseMessageBoxes(Action action)
+        {
+            List<string> texts = new List<string>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        texts.Add(Field<string>(f, "msgbox_text"));
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return texts;
+        }
+    }
+}
