@@ -27,6 +27,7 @@ namespace FxTest
         private FxTestCaseIEManager oIEManager = new FxTestCaseIEManager();
         private FlowLayoutPanel pnlButtons = new FlowLayoutPanel();
         private Button btnRefresh = new Button();
+        private Button btnRunTestCase = new Button();
         private Label lblCount = new Label();
         private DataGridView dataGridView1 = new DataGridView();
 
@@ -52,10 +53,14 @@ namespace FxTest
 
             btnRefresh.Text = "Refresh";
             btnRefresh.Click += new EventHandler(btnRefresh_Click);
+            btnRunTestCase.Text = "Run Test Case";
+            btnRunTestCase.Width = 110;
+            btnRunTestCase.Click += new EventHandler(btnRunTestCase_Click);
             lblCount.AutoSize = true;
             pnlButtons.Dock = DockStyle.Top;
             pnlButtons.Height = 32;
             pnlButtons.Controls.Add(btnRefresh);
+            pnlButtons.Controls.Add(btnRunTestCase);
             pnlButtons.Controls.Add(lblCount);
 
             dataGridView1.Name = "dataGridView1";
@@ -120,6 +125,39 @@ namespace FxTest
             RefreshList();
         }
 
+        private void btnRunTestCase_Click(object sender, EventArgs e)
+        {
+            new RallaLio.RallaLio_5GC_RequestDialog() { oRallaLioSUPITable = this, FxSocket = FxSocket }.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// Runs the 5G request (its index in the dialog's list) on the UEs of the table's query;
+        /// the templates are positions in the template list, or 999999 for "Default".
+        /// </summary>
+        public void Send_RequestByTempleteRequest(UInt32 request, UInt32 nasTemplate, UInt32 ngapInitialTemplate, UInt32 uplinkNasTemplate)
+        {
+            UEListRequest oQuery = new UEListRequest();
+            if (!ReadQuery(oQuery))
+                return;
+
+            RequestByTemplateRequest oRequest = new RequestByTemplateRequest()
+            {
+                ApplicationType = (uint)FxTestApplicationType.AMF,
+                MCC = oQuery.MCC,
+                MNC = oQuery.MNC,
+                MSINBegin = oQuery.MSINBegin,
+                MSINEnd = oQuery.MSINEnd,
+                FilterCMIdle = oQuery.FilterCMIdle,
+                FilterRMRegistered = oQuery.FilterRMRegistered,
+                Request = request,
+                NasTemplate = nasTemplate,
+                NGAPInitialOrCommandCode = ngapInitialTemplate,
+                UplinkNasOrSubType = uplinkNasTemplate
+            };
+            UInt32 sequence = 0;
+            FxSocket.SendRequest(this, MessageTypes.TEST_REQUEST, oRequest, ref sequence);
+        }
+
         public void OnFxSocketResponse(Control control, uint MessageType, object o)
         {
             control.Invoke(new MethodInvoker(delegate
@@ -130,6 +168,12 @@ namespace FxTest
                     UEList = response.UEList;
                     dataGridView1.DataSource = UEList;
                     lblCount.Text = "Shown: " + UEList.Count + "   In result: " + response.TotalCountInResult + "   In engine: " + response.TotalCountInServer;
+                }
+                else if (MessageType == (uint)MessageTypes.TEST_RESPONSE)
+                {
+                    // Posted, not called: the reader thread holds the handler list until this
+                    // delegate returns, and the refresh registers a new handler.
+                    BeginInvoke(new MethodInvoker(RefreshList));
                 }
             }));
         }

@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 namespace FxTest
 {
@@ -37,7 +39,27 @@ namespace FxTest
         public static Dictionary<uint, Type> ResponseTypes = new Dictionary<uint, Type>()
         {
             { (uint)MessageTypes.UELIST_RESPONSE, typeof(UEListResponse) },
+            { (uint)MessageTypes.TEMPLATELIST_RESPONSE, typeof(TemplateListResponse) },
+            { (uint)MessageTypes.SIMULATED_UE_RESPONSE, typeof(UEListResponse) },
+            { (uint)MessageTypes.TEST_RESPONSE, typeof(UECTestStartResponse) },
+            { (uint)MessageTypes.COMMAND_RESPONSE, typeof(UECTestStartResponse) },
         };
+
+        /// <summary>
+        /// Writes only the members that the reader can set: the computed display texts (and the
+        /// getters that cast DataObj) stay out of the message.
+        /// </summary>
+        private class SettableMembersResolver : DefaultContractResolver
+        {
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                JsonProperty property = base.CreateProperty(member, memberSerialization);
+                property.Ignored = !property.Writable;
+                return property;
+            }
+        }
+
+        private static readonly JsonSerializerSettings MessageSettings = new JsonSerializerSettings() { ContractResolver = new SettableMembersResolver() };
 
         private FxTestServer oFxTestServer;
         private TcpClient oTcpClient;
@@ -88,9 +110,14 @@ namespace FxTest
             }
         }
 
+        public void SendTemplateListRequest(IFxSocketResponseHandler handler, TemplateListRequest oTemplateListRequest, ref UInt32 sequence)
+        {
+            SendRequest(handler, MessageTypes.TEMPLATELIST_REQUEST, oTemplateListRequest, ref sequence);
+        }
+
         public static byte[] BuildMessage(UECMsgHeader header, object message)
         {
-            byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(message));
+            byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(message, MessageSettings));
             header.MessageSize = (uint)(HeaderSize + body.Length);
 
             FxTestByteArray oFxTestByteArray = new FxTestByteArray(HeaderSize + body.Length);

@@ -15,6 +15,7 @@ namespace FxTest
         public FxTestSocket FxSocket;
 
         public FxTestSUPITable SUPITable = new FxTestSUPITable();
+        public FxTestUEs SimulatedUEs = new FxTestUEs();
 
         private TabControl tabControl1 = new TabControl();
         private Label lblStatus = new Label();
@@ -25,6 +26,7 @@ namespace FxTest
             ClientSize = new Size(1100, 650);
 
             AddTab("UEs", SUPITable);
+            AddTab("Simulated UEs", SimulatedUEs);
             tabControl1.Dock = DockStyle.Fill;
             lblStatus.Dock = DockStyle.Bottom;
             lblStatus.Height = 22;
@@ -65,6 +67,7 @@ namespace FxTest
             }
             lblStatus.Text = "Connected to the test engine at " + engine;
             SUPITable.FxSocket = FxSocket;
+            SimulatedUEs.FxSocket = FxSocket;
         }
 
         private void FxTestTerminal_FormClosing(object sender, FormClosingEventArgs e)

@@ -378,7 +378,7 @@ namespace FxTest
         /// <summary>
         /// The wording of the status depends on U32_5. At 20 it is a GTP cause, where 100001 is
         /// shown as "No Connection" and other nonzero codes go through GTPCause.GetCause. At 40 it
-        /// comes from CStatus_1. For any other value it is blank.
+        /// comes from CStatus_1: 1 is "Created" and 2 "Deleted". For any other value it is blank.
         /// </summary>
         public string Status_1
         {
@@ -397,13 +397,11 @@ namespace FxTest
                 }
                 else if (U32_5 == 40)
                 {
-                    // Both branches test CStatus_1 == 1, so "Created" is returned first whenever
-                    // that value is 1.
                     if (((PGWUEInfo)DataObj).CStatus_1 == 1)
                     {
                         return "Created";
                     }
-                    else if (((PGWUEInfo)DataObj).CStatus_1 == 1)
+                    else if (((PGWUEInfo)DataObj).CStatus_1 == 2)
                     {
                         return "Deleted";
                     }
@@ -439,16 +437,11 @@ namespace FxTest
                     return"";
             }
         }
-        /// <summary>
-        /// The blank check tests the session id while the parse uses UEIP_1. An unset UEIP_1
-        /// already comes back as "" from PFCP_Get, and parsing "" throws, which the catch turns
-        /// into "".
-        /// </summary>
         public string UEIP_1
         {
             get
             {
-                if (PFCP_Get(PGW__PGW_UEIP_1) != "0" && PFCP_Get(PGW__PGW_SessionId_1) != "")
+                if (PFCP_Get(PGW__PGW_UEIP_1) != "0" && PFCP_Get(PGW__PGW_UEIP_1) != "")
                 {
                     try
                     {

@@ -1,5 +1,10 @@
 using System;
 using System.Windows.Forms;
+using FxTest;
+using RallaLioApplication = FxTest.FxTestApplication;
+using RallaLioSocket = FxTest.FxTestSocket;
+using RallaLioUEs = FxTest.FxTestUEs;
+using RallaLioSUPITable = FxTest.FxTestSUPITable;
 
 namespace RallaLio
 {

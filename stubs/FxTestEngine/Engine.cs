@@ -13,20 +13,16 @@ using Newtonsoft.Json;
 
 namespace FxTestEngine
 {
-    /// <summary>
-    /// One simulated subscriber: its 5G state and its row for each other application type.
-    /// </summary>
-    public class EngineUE
-    {
-        public ulong MSIN;
-        public UEInfo Info = new UEInfo();
-    }
-
     public class Engine
     {
         public string MCC { get; private set; }
         public string MNC { get; private set; }
         public List<EngineUE> UEs = new List<EngineUE>();
+
+        /// <summary>
+        /// templates.txt beside the program: list|subtype|interface|template id|template name.
+        /// </summary>
+        public List<string[]> TemplateList = new List<string[]>();
 
         private TcpListener oListener;
         private List<TcpClient> Clients = new List<TcpClient>();
@@ -37,9 +33,12 @@ namespace FxTestEngine
             MNC = mnc;
             for (ulong msin = msinBegin; msin <= msinEnd; msin++)
             {
-                EngineUE ue = new EngineUE() { MSIN = msin };
-                ue.Info.IMSI = mcc + mnc + msin.ToString().PadLeft(15 - mcc.Length - mnc.Length, '0');
-                UEs.Add(ue);
+                UEs.Add(new EngineUE(mcc, mnc, msin));
+            }
+            foreach (string line in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "templates.txt")))
+            {
+                if (line.Length > 0 && !line.StartsWith("#"))
+                    TemplateList.Add(line.Split('|'));
             }
         }
 
@@ -124,6 +123,18 @@ namespace FxTestEngine
                 case MessageTypes.UELIST_REQUEST:
                     replyType = MessageTypes.UELIST_RESPONSE;
                     return ListUEs(JsonConvert.DeserializeObject<UEListRequest>(json));
+                case MessageTypes.TEMPLATELIST_REQUEST:
+                    replyType = MessageTypes.TEMPLATELIST_RESPONSE;
+                    return ListTemplates(JsonConvert.DeserializeObject<TemplateListRequest>(json));
+                case MessageTypes.SIMULATED_UE_REQUEST:
+                    replyType = MessageTypes.SIMULATED_UE_RESPONSE;
+                    return ListSimulatedUEs(JsonConvert.DeserializeObject<SimulatedUERequest>(json));
+                case MessageTypes.TEST_REQUEST:
+                    replyType = MessageTypes.TEST_RESPONSE;
+                    return RunTest(header.RequestNo, JsonConvert.DeserializeObject<RequestByTemplateRequest>(json));
+                case MessageTypes.COMMAND_REQUEST:
+                    replyType = MessageTypes.COMMAND_RESPONSE;
+                    return RunCommand(JsonConvert.DeserializeObject<CommandRequest>(json));
             }
             replyType = 0;
             return null;
@@ -159,6 +170,64 @@ namespace FxTestEngine
                 page = matched.Skip((int)(Math.Max(request.PageNo, 1) - 1) * (int)request.PageSize).Take((int)request.PageSize);
             response.UEList = page.Select(u => u.Info).ToList();
             return response;
+        }
+    
+        private TemplateListResponse ListTemplates(TemplateListRequest request)
+        {
+            TemplateListResponse response = new TemplateListResponse();
+            foreach (string[] t in TemplateList)
+            {
+                bool inList = t[0] == request.List1 || t[0] == request.List2;
+                if (inList && (t[1] == "" || t[1] == request.List2))
+                    response.Templates.Add(new TemplateInfo() { Interface = Convert.ToUInt32(t[2]), TemplateId = Convert.ToUInt32(t[3]), TemplateName = t[4] });
+            }
+            return response;
+        }
+
+        private UEListResponse ListSimulatedUEs(SimulatedUERequest request)
+        {
+            List<EngineUE> matched = UEs.Where(u => u.MSIN >= request.MSINBegin && u.MSIN <= request.MSINEnd).ToList();
+            UEListResponse response = new UEListResponse()
+            {
+                PageNo = request.PageNo,
+                PageSize = request.PageSize,
+                Paging = request.Paging,
+                TotalCountInServer = (uint)UEs.Count,
+                TotalCountInResult = (uint)matched.Count
+            };
+            IEnumerable<EngineUE> page = matched;
+            if (request.Paging != 0)
+                page = matched.Skip((int)(Math.Max(request.PageNo, 1) - 1) * (int)request.PageSize).Take((int)request.PageSize);
+            response.SimulatedUEList = page.Select(u => u.Simulated(request.ApplicationType)).ToList();
+            return response;
+        }
+
+        /// <summary>
+        /// Status 0 when the request was run on at least one UE, 1 when no UE matched.
+        /// </summary>
+        private UECTestStartResponse RunTest(uint requestNo, RequestByTemplateRequest request)
+        {
+            bool fiveG = request.ApplicationType == (uint)FxTestApplicationType.AMF;
+            List<EngineUE> ues = fiveG ?
+                Select(request.MCC, request.MNC, request.MSINBegin, request.MSINEnd, request.FilterCMIdle, request.FilterRMRegistered) :
+                UEs.Where(u => u.Info.IMSI == request.IMSI).ToList();
+            foreach (EngineUE ue in ues)
+            {
+                if (fiveG)
+                    ue.Apply5G(request.Request);
+                else
+                    ue.ApplyTest(request.ApplicationType, requestNo, request.Request, request.NGAPInitialOrCommandCode);
+            }
+            return new UECTestStartResponse() { Status = ues.Count == 0 ? 1u : 0u };
+        }
+
+        private UECTestStartResponse RunCommand(CommandRequest request)
+        {
+            EngineUE ue = UEs.FirstOrDefault(u => u.Info.IMSI == request.IMSI);
+            if (ue == null)
+                return new UECTestStartResponse() { Status = 1 };
+            ue.Command(request.ApplicationType, request.CommandCode);
+            return new UECTestStartResponse();
         }
     }
 }

@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
 using FxTest;
+using Newtonsoft.Json;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,6 +35,49 @@ namespace FxTest.Tests
         {
             Socket.ForceClose();
             Engine.Stop();
+        }
+    }
+
+    /// <summary>
+    /// A listener that records what a client sends and answers nothing.
+    /// </summary>
+    public sealed class CaptureServer : IDisposable
+    {
+        private TcpListener oListener = new TcpListener(IPAddress.Loopback, 0);
+        private BlockingCollection<KeyValuePair<uint, string>> Messages = new BlockingCollection<KeyValuePair<uint, string>>();
+        public FxTestSocket Socket;
+
+        public CaptureServer()
+        {
+            oListener.Start();
+            oListener.BeginAcceptTcpClient(delegate (IAsyncResult result)
+            {
+                NetworkStream stream = oListener.EndAcceptTcpClient(result).GetStream();
+                new Thread(() =>
+                {
+                    string json;
+                    UECMsgHeader header;
+                    while ((header = FxTestSocket.ReadMessage(stream, out json)) != null)
+                        Messages.Add(new KeyValuePair<uint, string>(header.MessageType, json));
+                }) { IsBackground = true }.Start();
+            }, null);
+            Socket = FxTestApplication.StartClient(new FxTestServer() { Host = "127.0.0.1", Port = ((IPEndPoint)oListener.LocalEndpoint).Port });
+        }
+
+        public T Next<T>(MessageTypes type)
+        {
+            KeyValuePair<uint, string> message;
+            do
+            {
+                Assert.True(Messages.TryTake(out message, 10000), "nothing was sent");
+            } while (message.Key != (uint)type);
+            return JsonConvert.DeserializeObject<T>(message.Value);
+        }
+
+        public void Dispose()
+        {
+            Socket.ForceClose();
+            oListener.Stop();
         }
     }
 
