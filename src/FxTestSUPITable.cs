@@ -1,14 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
+
+using FxTest.Reports;
+using MigraDocCore.DocumentObjectModel;
 
 namespace FxTest
 {
     /// <summary>
     /// The 5G UE table: a query form (PLMN, MSIN range, CM and RM filters) and the engine's UEs that
-    /// match it.
+    /// match it, which it can write to a PDF report.
     /// </summary>
-    public class FxTestSUPITable : UserControl, IFxSocketResponseHandler
+    public class FxTestSUPITable : UserControl, IFxSocketResponseHandler, IReportManager
     {
         private const int FORM_MCC = 0;
         private const int FORM_MNC = 1;
@@ -19,15 +23,23 @@ namespace FxTest
 
         private static readonly string[] Columns = { "IMSI", "CMStatusStr", "RMStatusStr", "ErrorStr", "pduSession_1Str", "pduSession_2Str", "TestCases" };
         private static readonly string[] ColumnHeaders = { "IMSI", "CM Status", "RM Status", "Error", "PDU Session 1", "PDU Session 2", "Test Cases" };
+        private static readonly double[] ReportColumnWidths = { 3.3, 2.0, 2.5, 3.0, 2.1, 2.1, 1.0 };
 
         public FxTestSocket FxSocket { get; set; }
 
         public List<UEInfo> UEList = new List<UEInfo>();
+        public string StatusMessage { get; private set; }
+
+        /// <summary>
+        /// The query of the listed UEs, for the report's sub-heading.
+        /// </summary>
+        private string QueryText;
 
         private FxTestCaseIEManager oIEManager = new FxTestCaseIEManager();
         private FlowLayoutPanel pnlButtons = new FlowLayoutPanel();
         private Button btnRefresh = new Button();
         private Button btnRunTestCase = new Button();
+        private Button btnReport = new Button();
         private Label lblCount = new Label();
         private DataGridView dataGridView1 = new DataGridView();
 
@@ -56,11 +68,14 @@ namespace FxTest
             btnRunTestCase.Text = "Run Test Case";
             btnRunTestCase.Width = 110;
             btnRunTestCase.Click += new EventHandler(btnRunTestCase_Click);
+            btnReport.Text = "Report";
+            btnReport.Click += new EventHandler(btnReport_Click);
             lblCount.AutoSize = true;
             pnlButtons.Dock = DockStyle.Top;
             pnlButtons.Height = 32;
             pnlButtons.Controls.Add(btnRefresh);
             pnlButtons.Controls.Add(btnRunTestCase);
+            pnlButtons.Controls.Add(btnReport);
             pnlButtons.Controls.Add(lblCount);
 
             dataGridView1.Name = "dataGridView1";
@@ -116,6 +131,7 @@ namespace FxTest
             if (!ReadQuery(oUEListRequest))
                 return;
 
+            QueryText = "PLMN " + oUEListRequest.MCC + "/" + oUEListRequest.MNC + ", MSIN " + oUEListRequest.MSINBegin + " - " + oUEListRequest.MSINEnd;
             UInt32 sequence = 0;
             FxSocket.SendRequest(this, MessageTypes.UELIST_REQUEST, oUEListRequest, ref sequence);
         }
@@ -156,6 +172,46 @@ namespace FxTest
             };
             UInt32 sequence = 0;
             FxSocket.SendRequest(this, MessageTypes.TEST_REQUEST, oRequest, ref sequence);
+        }
+
+        private void btnReport_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dialog = new SaveFileDialog() { Filter = "PDF files (*.pdf)|*.pdf", FileName = "UEs.pdf" };
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                new ReportManager(this).CreateReport(dialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// One table of the listed UEs, with the grid's columns; false when none is listed.
+        /// </summary>
+        public bool InitalizeReport(PDFReport oPDFReport)
+        {
+            if (UEList.Count == 0)
+            {
+                StatusMessage = "No UEs are listed: Refresh the table before making a report.";
+                return false;
+            }
+            oPDFReport.AddHeading("FxTest - UEs", QueryText + ", " + UEList.Count + " UEs, " + DateTime.Now.ToString("yyyy-MM-dd HH:mm"));
+
+            DataTable table = new DataTable();
+            foreach (string column in Columns)
+            {
+                table.Columns.Add(column);
+            }
+            foreach (UEInfo ue in UEList)
+            {
+                table.Rows.Add(ue.IMSI, ue.CMStatusStr, ue.RMStatusStr, ue.ErrorStr, ue.pduSession_1Str, ue.pduSession_2Str, ue.TestCases);
+            }
+
+            PDFTable oPDFTable = new PDFTable(oPDFReport.Section, oPDFReport) { DataTable = table };
+            for (int i = 0; i < Columns.Length; i++)
+            {
+                oPDFTable.AddColumn(Unit.FromCentimeter(ReportColumnWidths[i]), ParagraphAlignment.Left, ColumnHeaders[i], Columns[i], false);
+            }
+            oPDFTable.RenderTable();
+            return true;
         }
 
         public void OnFxSocketResponse(Control control, uint MessageType, object o)

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
 using System.Data;
 
 namespace FxTest.Reports
@@ -122,7 +122,7 @@ namespace FxTest.Reports
                     headerRow.Cells[i].AddParagraph(PDFColumns[i].HeaderText);
                     headerRow.Cells[i].Format.Font.Bold = true;
                     headerRow.Cells[i].Format.Alignment = PDFColumns[i].Alignment;
-                    headerRow.Cells[i].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+                    headerRow.Cells[i].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
                     headerRow.Cells[i].Format.Font.Name = "Times New Roman";
                     headerRow.Cells[i].Format.Font.Name = "Verdana";
                     headerRow.Cells[i].Format.Font.Size = FontSize;
@@ -190,7 +190,7 @@ namespace FxTest.Reports
                                 // red, so -12.5 prints as (12.50) with the current culture's
                                 // currency symbol.
                                 row.Cells[j].AddParagraph("(" + Math.Abs(val2).ToString("C2") + ")");
-                                row.Cells[j].Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(238, 21, 75);
+                                row.Cells[j].Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(238, 21, 75);
                             }
                             else
                             {
@@ -319,7 +319,7 @@ namespace FxTest.Reports
             pTable.Borders.Visible = VisibleTableBorder;
             if (VisibleTableBorder)
             {
-                pTable.Borders.Color = new MigraDoc.DocumentObjectModel.Color(81, 125, 192);
+                pTable.Borders.Color = new MigraDocCore.DocumentObjectModel.Color(81, 125, 192);
                 pTable.Borders.Width = 0.25;
                 pTable.Borders.Left.Width = 0.5;
             }
