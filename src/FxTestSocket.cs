@@ -43,6 +43,8 @@ namespace FxTest
             { (uint)MessageTypes.SIMULATED_UE_RESPONSE, typeof(UEListResponse) },
             { (uint)MessageTypes.TEST_RESPONSE, typeof(UECTestStartResponse) },
             { (uint)MessageTypes.COMMAND_RESPONSE, typeof(UECTestStartResponse) },
+            { (uint)MessageTypes.PROTO_SETTINGS_SAVE_RESPONSE, typeof(UECTestStartResponse) },
+            { (uint)MessageTypes.PROTO_SETTINGS_LOAD_RESPONSE, typeof(ProtoSettingsLoadResponse) },
         };
 
         /// <summary>

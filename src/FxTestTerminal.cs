@@ -16,6 +16,7 @@ namespace FxTest
 
         public FxTestSUPITable SUPITable = new FxTestSUPITable();
         public FxTestUEs SimulatedUEs = new FxTestUEs();
+        public FxTest_AddSettings Settings = new FxTest_AddSettings();
 
         private TabControl tabControl1 = new TabControl();
         private Label lblStatus = new Label();
@@ -27,6 +28,7 @@ namespace FxTest
 
             AddTab("UEs", SUPITable);
             AddTab("Simulated UEs", SimulatedUEs);
+            AddTab("PFCP Settings", Settings);
             tabControl1.Dock = DockStyle.Fill;
             lblStatus.Dock = DockStyle.Bottom;
             lblStatus.Height = 22;
@@ -68,6 +70,8 @@ namespace FxTest
             lblStatus.Text = "Connected to the test engine at " + engine;
             SUPITable.FxSocket = FxSocket;
             SimulatedUEs.FxSocket = FxSocket;
+            Settings.FxSocket = FxSocket;
+            Settings.LoadSettings();
         }
 
         private void FxTestTerminal_FormClosing(object sender, FormClosingEventArgs e)

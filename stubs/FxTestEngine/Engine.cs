@@ -24,6 +24,11 @@ namespace FxTestEngine
         /// </summary>
         public List<string[]> TemplateList = new List<string[]>();
 
+        /// <summary>
+        /// The saved protocol settings of each application type.
+        /// </summary>
+        public Dictionary<uint, List<ProtoSettingsDataItem>> Settings = new Dictionary<uint, List<ProtoSettingsDataItem>>();
+
         private TcpListener oListener;
         private List<TcpClient> Clients = new List<TcpClient>();
 
@@ -135,6 +140,18 @@ namespace FxTestEngine
                 case MessageTypes.COMMAND_REQUEST:
                     replyType = MessageTypes.COMMAND_RESPONSE;
                     return RunCommand(JsonConvert.DeserializeObject<CommandRequest>(json));
+                case MessageTypes.PROTO_SETTINGS_SAVE_REQUEST:
+                    replyType = MessageTypes.PROTO_SETTINGS_SAVE_RESPONSE;
+                    ProtoSettingsData data = JsonConvert.DeserializeObject<ProtoSettingsData>(json);
+                    Settings[data.ApplicationType] = data.DataItems;
+                    return new UECTestStartResponse();
+                case MessageTypes.PROTO_SETTINGS_LOAD_REQUEST:
+                    replyType = MessageTypes.PROTO_SETTINGS_LOAD_RESPONSE;
+                    ProtoSettingsLoadResponse response = new ProtoSettingsLoadResponse();
+                    List<ProtoSettingsDataItem> items;
+                    if (Settings.TryGetValue(JsonConvert.DeserializeObject<ProtoSettingsLoadRequest>(json).ApplicationType, out items))
+                        response.DataItems = items;
+                    return response;
             }
             replyType = 0;
             return null;

@@ -117,9 +117,10 @@ namespace FxTest.Tests
         }
 
         /// <summary>
-        /// Runs the action and closes every message box it opens; gives their texts.
+        /// Runs the action and closes every message box it opens, waiting for at least expected
+        /// boxes; gives their texts.
         /// </summary>
-        public static List<string> CloseMessageBoxes(Action action)
+        public static List<string> CloseMessageBoxes(Action action, int expected = 0)
         {
             List<string> texts = new List<string>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 };
@@ -138,6 +139,7 @@ namespace FxTest.Tests
             try
             {
                 action();
+                PumpUntil(() => texts.Count >= expected);
             }
             finally
             {
