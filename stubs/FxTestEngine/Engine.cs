@@ -171,24 +171,32 @@ namespace FxTestEngine
                 && (filterRMRegistered == 0 || u.Info.RMStatus == 1)).ToList();
         }
 
-        private UEListResponse ListUEs(UEListRequest request)
+        /// <summary>
+        /// The reply's counts, and the UEs it lists: all that matched, or with paging the page
+        /// PageNo (from 1) of PageSize UEs.
+        /// </summary>
+        private UEListResponse Paged(List<EngineUE> matched, uint paging, uint pageNo, uint pageSize, out List<EngineUE> page)
         {
-            List<EngineUE> matched = Select(request.MCC, request.MNC, request.MSINBegin, request.MSINEnd, request.FilterCMIdle, request.FilterRMRegistered);
-            UEListResponse response = new UEListResponse()
+            page = paging == 0 ? matched : matched.Skip((int)(Math.Max(pageNo, 1) - 1) * (int)pageSize).Take((int)pageSize).ToList();
+            return new UEListResponse()
             {
-                PageNo = request.PageNo,
-                PageSize = request.PageSize,
-                Paging = request.Paging,
+                PageNo = pageNo,
+                PageSize = pageSize,
+                Paging = paging,
                 TotalCountInServer = (uint)UEs.Count,
                 TotalCountInResult = (uint)matched.Count
             };
-            IEnumerable<EngineUE> page = matched;
-            if (request.Paging != 0)
-                page = matched.Skip((int)(Math.Max(request.PageNo, 1) - 1) * (int)request.PageSize).Take((int)request.PageSize);
+        }
+
+        private UEListResponse ListUEs(UEListRequest request)
+        {
+            List<EngineUE> page;
+            UEListResponse response = Paged(Select(request.MCC, request.MNC, request.MSINBegin, request.MSINEnd, request.FilterCMIdle, request.FilterRMRegistered),
+                request.Paging, request.PageNo, request.PageSize, out page);
             response.UEList = page.Select(u => u.Info).ToList();
             return response;
         }
-    
+
         private TemplateListResponse ListTemplates(TemplateListRequest request)
         {
             TemplateListResponse response = new TemplateListResponse();
@@ -203,18 +211,9 @@ namespace FxTestEngine
 
         private UEListResponse ListSimulatedUEs(SimulatedUERequest request)
         {
-            List<EngineUE> matched = UEs.Where(u => u.MSIN >= request.MSINBegin && u.MSIN <= request.MSINEnd).ToList();
-            UEListResponse response = new UEListResponse()
-            {
-                PageNo = request.PageNo,
-                PageSize = request.PageSize,
-                Paging = request.Paging,
-                TotalCountInServer = (uint)UEs.Count,
-                TotalCountInResult = (uint)matched.Count
-            };
-            IEnumerable<EngineUE> page = matched;
-            if (request.Paging != 0)
-                page = matched.Skip((int)(Math.Max(request.PageNo, 1) - 1) * (int)request.PageSize).Take((int)request.PageSize);
+            List<EngineUE> page;
+            UEListResponse response = Paged(UEs.Where(u => u.MSIN >= request.MSINBegin && u.MSIN <= request.MSINEnd).ToList(),
+                request.Paging, request.PageNo, request.PageSize, out page);
             response.SimulatedUEList = page.Select(u => u.Simulated(request.ApplicationType)).ToList();
             return response;
         }
