@@ -44,6 +44,7 @@ namespace FxTest.Tests
     public sealed class CaptureServer : IDisposable
     {
         private TcpListener oListener = new TcpListener(IPAddress.Loopback, 0);
+        private TcpClient oClient;
         private BlockingCollection<KeyValuePair<uint, string>> Messages = new BlockingCollection<KeyValuePair<uint, string>>();
         public FxTestSocket Socket;
 
@@ -52,7 +53,8 @@ namespace FxTest.Tests
             oListener.Start();
             oListener.BeginAcceptTcpClient(delegate (IAsyncResult result)
             {
-                NetworkStream stream = oListener.EndAcceptTcpClient(result).GetStream();
+                oClient = oListener.EndAcceptTcpClient(result);
+                NetworkStream stream = oClient.GetStream();
                 new Thread(() =>
                 {
                     string json;
@@ -78,6 +80,8 @@ namespace FxTest.Tests
         {
             Socket.ForceClose();
             oListener.Stop();
+            if (oClient != null)
+                oClient.Close();
         }
     }
 
