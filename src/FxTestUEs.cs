@@ -93,7 +93,6 @@ namespace FxTest
         public uint SubType
         {
             get { return cmbSubType.Visible ? (uint)cmbSubType.SelectedIndex + SubTypeBase() : 0; }
-            set { cmbSubType.SelectedIndex = (int)(value - SubTypeBase()); }
         }
 
         private uint SubTypeBase()
