@@ -92,7 +92,7 @@ namespace FxTest
         /// </summary>
         public uint SubType
         {
-            get { return cmbSubType.Visible ? (uint)cmbSubType.SelectedIndex + SubTypeBase() : 0; }
+            get { return cmbSubType.Items.Count > 0 ? (uint)cmbSubType.SelectedIndex + SubTypeBase() : 0; }
         }
 
         private uint SubTypeBase()
