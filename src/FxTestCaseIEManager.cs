@@ -140,8 +140,9 @@ namespace FxTest
             {
                 IERows[i].ClearControls();
             }
-            // The panel is cleared before the rows are replaced so a new Render starts from an
-            // empty panel and row 0.
+            // The panel's controls are disposed and cleared before the rows are replaced so a new
+            // Render starts from an empty panel and row 0 without keeping the old handles.
+            for (int i = uControl.Controls.Count - 1; i >= 0; i--) uControl.Controls[i].Dispose();
             uControl.Controls.Clear();
             IERows = new List<IERow>();
         }
@@ -184,8 +185,9 @@ namespace FxTest
                     System.Windows.Forms.ComboBox comboBox1 = (System.Windows.Forms.ComboBox)fConfig.Control;
                     // The visible text is mapped back to its key by the first KVPList entry with
                     // that text, so duplicate texts map to the first key.
-                    string v = comboBox1.SelectedItem.ToString();
-                    for (int i = 0; i < fConfig.KVPList.Count; i++)
+                    // A drop-down without items has no selection and leaves IEValue as it was.
+                    string v = comboBox1.SelectedItem?.ToString();
+                    for (int i = 0; v != null && i < fConfig.KVPList.Count; i++)
                     {
                         if (v == fConfig.KVPList[i].V)
                         {
@@ -240,8 +242,8 @@ namespace FxTest
                     else if (fConfig.Form[i].Control is System.Windows.Forms.ComboBox)
                     {
                         System.Windows.Forms.ComboBox comboBox1 = (System.Windows.Forms.ComboBox)fConfig.Form[i].Control;
-                        string v = comboBox1.SelectedItem.ToString();
-                        for (int k = 0; k < fConfig.Form[i].KVPList.Count; k++)
+                        string v = comboBox1.SelectedItem?.ToString();
+                        for (int k = 0; v != null && k < fConfig.Form[i].KVPList.Count; k++)
                         {
                             if (v == fConfig.Form[i].KVPList[k].V)
                             {

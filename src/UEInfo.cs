@@ -260,8 +260,8 @@ namespace FxTest
                 }
 
                 // A radioNetwork cause has type 0, so the block is entered for an NGAP error
-                // message as well as for a nonzero cause type.
-                if (NGAPErrorMessage != 0 || NGAPErrorCauseType != 0)
+                // message or cause as well as for a nonzero cause type.
+                if (NGAPErrorMessage != 0 || NGAPErrorCauseType != 0 || NGAPErrorCause != 0)
                 {
                     switch (NGAPErrorCauseType)
                     {

@@ -234,13 +234,17 @@ namespace FxTest.Reports
                         }
                         else
                         {
-                            string val = string.Format(PDFColumns[j].Format, Convert.ToInt64(dataTable.Rows[i][j].ToString()));
+                            // Integral text still goes through Int64; decimals, dates and nulls are
+                            // formatted as they are.
+                            long number;
+                            object cell = dataTable.Rows[i][j];
+                            string val = string.Format(PDFColumns[j].Format, long.TryParse(cell.ToString(), out number) ? number : cell);
                             row.Cells[j].AddParagraph(val);
                             
                         }
-                        row.Cells[j].Format.Font.Size = FontSize;
-                        row.Cells[j].Format.Font.Bold = PDFColumns[j].Bold;
                     }
+                    row.Cells[j].Format.Font.Size = FontSize;
+                    row.Cells[j].Format.Font.Bold = PDFColumns[j].Bold;
                     row.BottomPadding = Unit.FromPoint(3);
                     row.TopPadding = Unit.FromPoint(3);
                     row.Cells[j].Format.Alignment = PDFColumns[j].Alignment;

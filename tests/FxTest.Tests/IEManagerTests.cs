@@ -97,6 +97,24 @@ namespace FxTest.Tests
         }
 
         [Fact]
+        public void DropDownsWithoutItemsLeaveTheirValueUnset()
+        {
+            IEFormConfig config = new IEFormConfig() { Name = "N", Type = InputType.DropDown, KVPList = new List<IEFormKVP>() };
+            Assert.True(Render(config).InitFxData());
+            Assert.Null(config.IEValue);
+
+            config = new IEFormConfig()
+            {
+                Type = InputType.EForm,
+                Form = new List<IEFormConfig>() { Text("A"), new IEFormConfig() { Name = "C", Type = InputType.DropDown } }
+            };
+            FxTestCaseIEManager manager = Render(config);
+            UI.Find<TextBox>(manager.uControl, "textBox_A").Text = "7";
+            Assert.True(manager.InitFxData());
+            Assert.Equal(new[] { "7", null }, config.IEValues);
+        }
+
+        [Fact]
         public void CheckedListGivesTheKeysOfTheCheckedItems()
         {
             IEFormConfig config = new IEFormConfig() { Name = "L", Type = InputType.CheckBoxList, KVPList = Choices() };

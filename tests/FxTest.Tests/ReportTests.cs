@@ -157,21 +157,28 @@ namespace FxTest.Tests
         }
 
         [Fact]
-        public void IntColumnsTakeTheirFormatAndBlankBelowMinus99998()
+        public void FormattedColumnsShowTheirValuesAndIntsBelowMinus99998AsBlank()
         {
-            DataTable data = Amounts(0, 0);
-            data.Rows.Add("a", 42);
-            data.Rows.Add("b", -99999);
-            PDFReport report = new PDFReport();
-            report.AddHeading("Title", "Sub");
-            PDFTable pdfTable = new PDFTable(report.Section, report) { DataTable = data };
-            pdfTable.AddColumn(Unit.FromCentimeter(3), ParagraphAlignment.Left, "Name", "Name", false);
-            pdfTable.AddColumn(Unit.FromCentimeter(3), ParagraphAlignment.Right, "Amount", "Amount", false, "{0:D5}");
-            pdfTable.RenderTable();
+            InCulture(() =>
+            {
+                DataTable data = Amounts(0, 0);
+                data.Columns.Add("Other", typeof(object));
+                data.Rows.Add("a", 42, 12.5m);
+                data.Rows.Add("b", -99999, DBNull.Value);
+                data.Rows.Add("c", 7, "7");
+                PDFReport report = new PDFReport();
+                report.AddHeading("Title", "Sub");
+                PDFTable pdfTable = new PDFTable(report.Section, report) { DataTable = data };
+                pdfTable.AddColumn(Unit.FromCentimeter(3), ParagraphAlignment.Left, "Name", "Name", false);
+                pdfTable.AddColumn(Unit.FromCentimeter(3), ParagraphAlignment.Right, "Amount", "Amount", false, "{0:D5}");
+                pdfTable.AddColumn(Unit.FromCentimeter(3), ParagraphAlignment.Right, "Other", "Other", false, "{0:0.00}");
+                pdfTable.RenderTable();
 
-            Table table = Tables(report)[0];
-            Assert.Equal("00042", Text(table.Rows[1].Cells[1]));
-            Assert.Equal("", Text(table.Rows[2].Cells[1]));
+                Table table = Tables(report)[0];
+                Assert.Equal("00042", Text(table.Rows[1].Cells[1]));
+                Assert.Equal("", Text(table.Rows[2].Cells[1]));
+                Assert.Equal(new[] { "12.50", "", "7.00" }, new[] { 1, 2, 3 }.Select(r => Text(table.Rows[r].Cells[2])).ToArray());
+            });
         }
 
         [Fact]
