@@ -96,7 +96,7 @@ namespace FxTest
             FxTestApplication.ControlTheme((Control)form);
         }
 
-        public static FxTestTerminal MainFom { get; set; }
+        public static FxTestTerminal MainForm { get; set; }
         public static bool IsAppRunning { get; set; }
         public static List<FxTestSocket> Connections = new List<FxTestSocket>();
         public static List<Scenario> ScenarioList { get; set; }

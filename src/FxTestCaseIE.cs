@@ -23,7 +23,7 @@ namespace FxTest
             return ValueType;
         }
 
-        public void AdjustHeigh(int height)
+        public void AdjustHeight(int height)
         {
             Height = height;
         }

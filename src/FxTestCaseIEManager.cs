@@ -266,7 +266,7 @@ namespace FxTest
 
                 if (fConfig.Type == InputType.CheckBoxList)
                 {
-                    if(fConfig.KVPList!=null) uControl.AdjustHeigh(fConfig.KVPList.Count * 16);
+                    if(fConfig.KVPList!=null) uControl.AdjustHeight(fConfig.KVPList.Count * 16);
                 }
 
             }
@@ -312,7 +312,7 @@ namespace FxTest
                 if (IERows.Count > 1)//Change the height
                 {
                     int h = 24 * IERows.Count;
-                    uControl.AdjustHeigh(h);
+                    uControl.AdjustHeight(h);
                 }
             }
         }

@@ -150,7 +150,7 @@ namespace FxTest
         /// Runs the 5G request (its index in the dialog's list) on the UEs of the table's query;
         /// the templates are positions in the template list, or 999999 for "Default".
         /// </summary>
-        public void Send_RequestByTempleteRequest(UInt32 request, UInt32 nasTemplate, UInt32 ngapInitialTemplate, UInt32 uplinkNasTemplate)
+        public void Send_RequestByTemplateRequest(UInt32 request, UInt32 nasTemplate, UInt32 ngapInitialTemplate, UInt32 uplinkNasTemplate)
         {
             UEListRequest oQuery = new UEListRequest();
             if (!ReadQuery(oQuery))
@@ -186,7 +186,7 @@ namespace FxTest
         /// <summary>
         /// One table of the listed UEs, with the grid's columns; false when none is listed.
         /// </summary>
-        public bool InitalizeReport(PDFReport oPDFReport)
+        public bool InitializeReport(PDFReport oPDFReport)
         {
             if (UEList.Count == 0)
             {

@@ -173,7 +173,7 @@ namespace FxTest
             new FxTest_PacketProtocolType() { oFxTestUEs = this, SimulatedUE = ue, FxSocket = FxSocket }.ShowDialog(this);
         }
 
-        public void Send_RequestByTempleteRequest(UInt32 applicationType, string imsi, UInt32 request, UInt32 nasTemplate, UInt32 commandOrNgap, UInt32 subtypeOrUplink)
+        public void Send_RequestByTemplateRequest(UInt32 applicationType, string imsi, UInt32 request, UInt32 nasTemplate, UInt32 commandOrNgap, UInt32 subtypeOrUplink)
         {
             RequestByTemplateRequest oRequest = new RequestByTemplateRequest()
             {

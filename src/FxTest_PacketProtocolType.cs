@@ -15,7 +15,7 @@ namespace FxTest
         private Button btnCancel;
         private Label label1;
         private ComboBox comboBox1;
-        public UEInfo SelectedUEINfo { get; set; }
+        public UEInfo SelectedUEInfo { get; set; }
         public SimulatedUE SimulatedUE { get; set; }
 
         public uint CommandCode { get; set; }

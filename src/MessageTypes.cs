@@ -7,7 +7,7 @@ namespace FxTest
     public enum MessageTypes : uint
     {
         CREATE_PDP_CONTEXT_REQUEST = 16,
-        UPDATE_PDP_CONTEXT_REQUEET = 18,
+        UPDATE_PDP_CONTEXT_REQUEST = 18,
         DELETE_PDP_CONTEXT_REQUEST = 20,
 
         UELIST_REQUEST = 1001,

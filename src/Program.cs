@@ -12,8 +12,8 @@ namespace FxTest
             Application.SetCompatibleTextRenderingDefault(false);
 
             FxTestApplication.IsAppRunning = true;
-            FxTestApplication.MainFom = new FxTestTerminal();
-            Application.Run(FxTestApplication.MainFom);
+            FxTestApplication.MainForm = new FxTestTerminal();
+            Application.Run(FxTestApplication.MainForm);
             FxTestApplication.IsAppRunning = false;
         }
     }

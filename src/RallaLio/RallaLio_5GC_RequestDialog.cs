@@ -79,7 +79,7 @@ namespace RallaLio
         private const int DIAMETER_PUR = 321;
         private const int DIAMETER_NOR = 323;
 
-        public UEInfo SelectedUEINfo { get; set; }
+        public UEInfo SelectedUEInfo { get; set; }
         public SimulatedUE SimulatedUE { get; set; }
         public uint CommandCode { get; set; }
 
@@ -153,7 +153,7 @@ namespace RallaLio
                 } else
                 if (sRequest == "UpdatePDPContextRequest")
                 {
-                    return (int)MessageTypes.UPDATE_PDP_CONTEXT_REQUEET;
+                    return (int)MessageTypes.UPDATE_PDP_CONTEXT_REQUEST;
                 }
                 else
                 if (sRequest == "DeletePDPContextRequest")
@@ -816,7 +816,7 @@ namespace RallaLio
                 {
                     // The two NGAP values are still 999999 or positions from the hidden combos.
                     // They are forwarded as they are.
-                    this.oRallaLioUEs.Send_RequestByTempleteRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, iNGAPUpLinkNasSelected);
+                    this.oRallaLioUEs.Send_RequestByTemplateRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, iNGAPUpLinkNasSelected);
                 }
 
                 this.Close();
@@ -845,7 +845,7 @@ namespace RallaLio
 
                 if (this.oRallaLioUEs != null)
                 {
-                    this.oRallaLioUEs.Send_RequestByTempleteRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, iNGAPUpLinkNasSelected);
+                    this.oRallaLioUEs.Send_RequestByTemplateRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, iNGAPUpLinkNasSelected);
                 }
 
                 this.Close();
@@ -969,7 +969,7 @@ namespace RallaLio
                 // PFCP and PGW branches.
                 if (this.oRallaLioUEs != null)
                 {
-                    this.oRallaLioUEs.Send_RequestByTempleteRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
+                    this.oRallaLioUEs.Send_RequestByTemplateRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
                 }
 
                 this.Close();
@@ -1000,7 +1000,7 @@ namespace RallaLio
 
                 if (this.oRallaLioUEs != null)
                 {
-                    this.oRallaLioUEs.Send_RequestByTempleteRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
+                    this.oRallaLioUEs.Send_RequestByTemplateRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
                 }
 
                 this.Close();
@@ -1016,7 +1016,7 @@ namespace RallaLio
 
                 if (this.oRallaLioUEs != null)
                 {
-                    this.oRallaLioUEs.Send_RequestByTempleteRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
+                    this.oRallaLioUEs.Send_RequestByTemplateRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
                 }
 
                 this.Close();
@@ -1030,7 +1030,7 @@ namespace RallaLio
 
                 if (this.oRallaLioUEs != null)
                 {
-                    this.oRallaLioUEs.Send_RequestByTempleteRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
+                    this.oRallaLioUEs.Send_RequestByTemplateRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
                 }
 
                 this.Close();
@@ -1046,7 +1046,7 @@ namespace RallaLio
                 
                 if (this.oRallaLioUEs != null)
                 {
-                    this.oRallaLioUEs.Send_RequestByTempleteRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
+                    this.oRallaLioUEs.Send_RequestByTemplateRequest(this.FxTEApplicationType, this.SimulatedUE.IMSI, (uint)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, this.FxTEApplicationTypeSubType);
                 }
 
                 this.Close();
@@ -1057,7 +1057,7 @@ namespace RallaLio
                 // The template values are positions, or 999999 for combos left at "Default".
                 if (this.oRallaLioSUPITable != null)
                 {
-                    this.oRallaLioSUPITable.Send_RequestByTempleteRequest((UInt32)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, iNGAPUpLinkNasSelected);
+                    this.oRallaLioSUPITable.Send_RequestByTemplateRequest((UInt32)cmbRequest.SelectedIndex, iNasTemplateId, iNGAPInitialSelected, iNGAPUpLinkNasSelected);
                 }
 
                 this.Close();

@@ -24,7 +24,7 @@ namespace FxTest.Reports
         private string oFieldText;
         private int oFieldIndex;
         public bool RenderHeaderRows = true;
-        bool enableSubTotoal = false;
+        bool enableSubTotal = false;
         double oDoubleSubTotal = 0;
         double oDoubleFinalTotal = 0;
 
@@ -71,7 +71,7 @@ namespace FxTest.Reports
         /// Call this before RenderTable, because RenderHeader looks up the subtotal column by this
         /// field name.
         /// </summary>
-        public void SetSubTotolField(string textSubTotal, string textFinalTotal, string dataField)
+        public void SetSubTotalField(string textSubTotal, string textFinalTotal, string dataField)
         {
             oTextFinalTotal = textFinalTotal;
             oTextSubTotal = textSubTotal;
@@ -93,10 +93,10 @@ namespace FxTest.Reports
                 for (int i = 0; i < PDFColumns.Count; i++)
                 {
                     // The subtotal column is matched by DataField against the field given to
-                    // SetSubTotolField. If nothing matches, subtotals stay disabled.
+                    // SetSubTotalField. If nothing matches, subtotals stay disabled.
                     if (PDFColumns[i].DataField == oFieldText)
                     {
-                        enableSubTotoal = true;
+                        enableSubTotal = true;
                         oFieldIndex = i;
                         break;
                     }
@@ -130,7 +130,7 @@ namespace FxTest.Reports
                     headerRow.Cells[i].Format.SpaceBefore = 1;
                     if (PDFColumns[i].DataField == oFieldText)
                     {
-                        enableSubTotoal = true;
+                        enableSubTotal = true;
                         oFieldIndex = i;
                     }
                 }
@@ -161,7 +161,7 @@ namespace FxTest.Reports
             if (torecord >= dataTable.Rows.Count)
             {
                 torecord = dataTable.Rows.Count;
-                if (enableSubTotoal)
+                if (enableSubTotal)
                 {
                     bTotalRow = true;
                 }
@@ -249,7 +249,7 @@ namespace FxTest.Reports
                     row.TopPadding = Unit.FromPoint(3);
                     row.Cells[j].Format.Alignment = PDFColumns[j].Alignment;
 
-                    if (enableSubTotoal == true)
+                    if (enableSubTotal == true)
                     {
                         if (PDFColumns[j].DataField == oFieldText)
                         {
@@ -263,7 +263,7 @@ namespace FxTest.Reports
                 }
 
             }
-            if (enableSubTotoal == true)
+            if (enableSubTotal == true)
             {
                 // An empty subtotal label suppresses the per-page subtotal rows, and on the last
                 // page a blank spacer row is added before the final total.

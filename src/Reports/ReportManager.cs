@@ -18,7 +18,7 @@ namespace FxTest.Reports
             PDFReport oPDFReport = new PDFReport();
             // The report is written only if the implementer initializes it successfully. Otherwise
             // its StatusMessage is shown to the user.
-            bool status = iReportManager.InitalizeReport(oPDFReport);
+            bool status = iReportManager.InitializeReport(oPDFReport);
             if (status == true)
             {
 
@@ -38,7 +38,7 @@ namespace FxTest.Reports
     /// </summary>
     public interface IReportManager
     {
-        bool InitalizeReport(PDFReport oPDFReport);
+        bool InitializeReport(PDFReport oPDFReport);
         String StatusMessage { get; }
     }
 

@@ -120,7 +120,7 @@ namespace FxTest.Tests
         {
             InCulture(() =>
             {
-                Table[] tables = Tables(Render(Amounts(61, 1.5), t => t.SetSubTotolField("Page total", "Total", "Amount")));
+                Table[] tables = Tables(Render(Amounts(61, 1.5), t => t.SetSubTotalField("Page total", "Total", "Amount")));
 
                 Assert.Equal(62, tables[0].Rows.Count);
                 Assert.Equal("Page total", Text(tables[0].Rows[61].Cells[0]));
@@ -130,7 +130,7 @@ namespace FxTest.Tests
                 Assert.Equal("Total", Text(tables[1].Rows[3].Cells[0]));
                 Assert.Equal("$91.50", Text(tables[1].Rows[3].Cells[1]));
 
-                tables = Tables(Render(Amounts(2, 1.5), t => t.SetSubTotolField("", "Total", "Amount")));
+                tables = Tables(Render(Amounts(2, 1.5), t => t.SetSubTotalField("", "Total", "Amount")));
                 Assert.Equal(5, tables[0].Rows.Count);
                 Assert.Equal("", Text(tables[0].Rows[3].Cells[0]));
                 Assert.Equal("$3.00", Text(tables[0].Rows[4].Cells[1]));
@@ -146,7 +146,7 @@ namespace FxTest.Tests
                 data.Rows.Add("a", -12.5);
                 data.Rows.Add("b", -99999.0);
                 data.Rows.Add("c", 4.0);
-                Table table = Tables(Render(data, t => t.SetSubTotolField("Page total", "Total", "Amount")))[0];
+                Table table = Tables(Render(data, t => t.SetSubTotalField("Page total", "Total", "Amount")))[0];
 
                 Assert.Equal("($12.50)", Text(table.Rows[1].Cells[1]));
                 Assert.Equal(new Color(238, 21, 75).RGB, table.Rows[1].Cells[1].Format.Font.Color.RGB);
@@ -186,7 +186,7 @@ namespace FxTest.Tests
         {
             InCulture(() =>
             {
-                Table table = Tables(Render(Amounts(2, 2.0), t => { t.RenderHeaderRows = false; t.SetSubTotolField("Page total", "Total", "Amount"); }))[0];
+                Table table = Tables(Render(Amounts(2, 2.0), t => { t.RenderHeaderRows = false; t.SetSubTotalField("Page total", "Total", "Amount"); }))[0];
 
                 Assert.Equal("row0", Text(table.Rows[0].Cells[0]));
                 Assert.Equal(4, table.Rows.Count);

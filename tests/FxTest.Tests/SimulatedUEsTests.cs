@@ -72,7 +72,7 @@ namespace FxTest.Tests
             using (EngineConnection engine = new EngineConnection())
             {
                 FxTestUEs ues = Listed(engine, TransactionTypes.SPECIFICATION_INTERFACE_PFCP);
-                ues.Send_RequestByTempleteRequest(ues.ApplicationType, ues.SimulatedUEList[0].IMSI, 0, 999999, 999999, 999999);
+                ues.Send_RequestByTemplateRequest(ues.ApplicationType, ues.SimulatedUEList[0].IMSI, 0, 999999, 999999, 999999);
                 UI.PumpUntil(() => ues.SimulatedUEList[0].PFCPSeid != "");
                 Assert.Equal("0", ues.SimulatedUEList[0].PFCPPktsSent);
 
