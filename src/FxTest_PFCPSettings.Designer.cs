@@ -19,21 +19,21 @@ namespace FxTest
             this.txtSEID = new System.Windows.Forms.TextBox();
             this.lblIPv4CIDR = new System.Windows.Forms.Label();
             this.txtIPv4CIDR = new System.Windows.Forms.TextBox();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.txtIPv4Prefix = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
             this.txtTEID = new System.Windows.Forms.TextBox();
-            this.label4 = new System.Windows.Forms.Label();
+            this.lblIPv6CIDR = new System.Windows.Forms.Label();
             this.txtIPv6CIDR = new System.Windows.Forms.TextBox();
             this.txtIPv6Prefix = new System.Windows.Forms.TextBox();
             this.cmbSessionType = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.is1 = new System.Windows.Forms.TextBox();
+            this.txtInternetServer1 = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
-            this.is2 = new System.Windows.Forms.TextBox();
+            this.txtInternetServer2 = new System.Windows.Forms.TextBox();
             this.label7 = new System.Windows.Forms.Label();
-            this.is3 = new System.Windows.Forms.TextBox();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.txtInternetServer3 = new System.Windows.Forms.TextBox();
+            this.chkSMROnReportRequest = new System.Windows.Forms.CheckBox();
             this.label8 = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
             this.txtInitialVolume = new System.Windows.Forms.TextBox();
@@ -82,14 +82,14 @@ namespace FxTest
             this.txtIPv4CIDR.Size = new System.Drawing.Size(168, 20);
             this.txtIPv4CIDR.TabIndex = 5;
             // 
-            // textBox1
+            // txtIPv4Prefix
             // 
-            this.textBox1.Location = new System.Drawing.Point(367, 125);
-            this.textBox1.MaxLength = 2;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(32, 20);
-            this.textBox1.TabIndex = 6;
-            this.textBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+            this.txtIPv4Prefix.Location = new System.Drawing.Point(367, 125);
+            this.txtIPv4Prefix.MaxLength = 2;
+            this.txtIPv4Prefix.Name = "txtIPv4Prefix";
+            this.txtIPv4Prefix.Size = new System.Drawing.Size(32, 20);
+            this.txtIPv4Prefix.TabIndex = 6;
+            this.txtIPv4Prefix.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtIPv4Prefix_KeyPress);
             // 
             // label3
             // 
@@ -108,14 +108,14 @@ namespace FxTest
             this.txtTEID.TabIndex = 2;
             this.txtTEID.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtTEID_KeyPress);
             // 
-            // label4
+            // lblIPv6CIDR
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(76, 106);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(58, 13);
-            this.label4.TabIndex = 8;
-            this.label4.Text = "IPv6 CIDR";
+            this.lblIPv6CIDR.AutoSize = true;
+            this.lblIPv6CIDR.Location = new System.Drawing.Point(76, 106);
+            this.lblIPv6CIDR.Name = "lblIPv6CIDR";
+            this.lblIPv6CIDR.Size = new System.Drawing.Size(58, 13);
+            this.lblIPv6CIDR.TabIndex = 8;
+            this.lblIPv6CIDR.Text = "IPv6 CIDR";
             // 
             // txtIPv6CIDR
             // 
@@ -155,12 +155,12 @@ namespace FxTest
             this.label2.TabIndex = 12;
             this.label2.Text = "Session Type";
             // 
-            // is1
+            // txtInternetServer1
             // 
-            this.is1.Location = new System.Drawing.Point(196, 172);
-            this.is1.Name = "is1";
-            this.is1.Size = new System.Drawing.Size(168, 20);
-            this.is1.TabIndex = 13;
+            this.txtInternetServer1.Location = new System.Drawing.Point(196, 172);
+            this.txtInternetServer1.Name = "txtInternetServer1";
+            this.txtInternetServer1.Size = new System.Drawing.Size(168, 20);
+            this.txtInternetServer1.TabIndex = 13;
             // 
             // label5
             // 
@@ -180,12 +180,12 @@ namespace FxTest
             this.label6.TabIndex = 15;
             this.label6.Text = "IS 2";
             // 
-            // is2
+            // txtInternetServer2
             // 
-            this.is2.Location = new System.Drawing.Point(196, 195);
-            this.is2.Name = "is2";
-            this.is2.Size = new System.Drawing.Size(168, 20);
-            this.is2.TabIndex = 16;
+            this.txtInternetServer2.Location = new System.Drawing.Point(196, 195);
+            this.txtInternetServer2.Name = "txtInternetServer2";
+            this.txtInternetServer2.Size = new System.Drawing.Size(168, 20);
+            this.txtInternetServer2.TabIndex = 16;
             // 
             // label7
             // 
@@ -196,22 +196,22 @@ namespace FxTest
             this.label7.TabIndex = 17;
             this.label7.Text = "IS 3";
             // 
-            // is3
+            // txtInternetServer3
             // 
-            this.is3.Location = new System.Drawing.Point(196, 219);
-            this.is3.Name = "is3";
-            this.is3.Size = new System.Drawing.Size(168, 20);
-            this.is3.TabIndex = 18;
+            this.txtInternetServer3.Location = new System.Drawing.Point(196, 219);
+            this.txtInternetServer3.Name = "txtInternetServer3";
+            this.txtInternetServer3.Size = new System.Drawing.Size(168, 20);
+            this.txtInternetServer3.TabIndex = 18;
             // 
-            // checkBox1
+            // chkSMROnReportRequest
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Location = new System.Drawing.Point(196, 400);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new System.Drawing.Size(171, 17);
-            this.checkBox1.TabIndex = 25;
-            this.checkBox1.Text = "Send SMR on Report Request";
-            this.checkBox1.UseVisualStyleBackColor = true;
+            this.chkSMROnReportRequest.AutoSize = true;
+            this.chkSMROnReportRequest.Location = new System.Drawing.Point(196, 400);
+            this.chkSMROnReportRequest.Name = "chkSMROnReportRequest";
+            this.chkSMROnReportRequest.Size = new System.Drawing.Size(171, 17);
+            this.chkSMROnReportRequest.TabIndex = 25;
+            this.chkSMROnReportRequest.Text = "Send SMR on Report Request";
+            this.chkSMROnReportRequest.UseVisualStyleBackColor = true;
             // 
             // label8
             // 
@@ -352,21 +352,21 @@ namespace FxTest
             this.Controls.Add(this.txtInitialVolume);
             this.Controls.Add(this.label9);
             this.Controls.Add(this.label8);
-            this.Controls.Add(this.checkBox1);
-            this.Controls.Add(this.is3);
+            this.Controls.Add(this.chkSMROnReportRequest);
+            this.Controls.Add(this.txtInternetServer3);
             this.Controls.Add(this.label7);
-            this.Controls.Add(this.is2);
+            this.Controls.Add(this.txtInternetServer2);
             this.Controls.Add(this.label6);
             this.Controls.Add(this.label5);
-            this.Controls.Add(this.is1);
+            this.Controls.Add(this.txtInternetServer1);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.cmbSessionType);
             this.Controls.Add(this.txtIPv6Prefix);
             this.Controls.Add(this.txtIPv6CIDR);
-            this.Controls.Add(this.label4);
+            this.Controls.Add(this.lblIPv6CIDR);
             this.Controls.Add(this.txtTEID);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.txtIPv4Prefix);
             this.Controls.Add(this.txtIPv4CIDR);
             this.Controls.Add(this.lblIPv4CIDR);
             this.Controls.Add(this.txtSEID);
@@ -383,21 +383,21 @@ namespace FxTest
         private System.Windows.Forms.TextBox txtSEID;
         private System.Windows.Forms.Label lblIPv4CIDR;
         private System.Windows.Forms.TextBox txtIPv4CIDR;
-        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox txtIPv4Prefix;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox txtTEID;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label lblIPv6CIDR;
         private System.Windows.Forms.TextBox txtIPv6CIDR;
         private System.Windows.Forms.TextBox txtIPv6Prefix;
         private System.Windows.Forms.ComboBox cmbSessionType;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.TextBox is1;
+        private System.Windows.Forms.TextBox txtInternetServer1;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.TextBox is2;
+        private System.Windows.Forms.TextBox txtInternetServer2;
         private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.TextBox is3;
-        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.TextBox txtInternetServer3;
+        private System.Windows.Forms.CheckBox chkSMROnReportRequest;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox txtInitialVolume;

@@ -42,14 +42,14 @@ namespace FxTest
             }
             if (string.IsNullOrEmpty(txtIPv6CIDR.Text))
             {
-                FxTestUtil.MessageBoxShow("Please Enter " + label4.Text);
+                FxTestUtil.MessageBoxShow("Please Enter " + lblIPv6CIDR.Text);
                 txtIPv6CIDR.Focus();
                 return;
             }
             System.Net.IPAddress oIPAddress = null;
             if (System.Net.IPAddress.TryParse(txtIPv6CIDR.Text, out oIPAddress) == false)
             {
-                FxTestUtil.MessageBoxShow("Please Enter Valid " + label4.Text);
+                FxTestUtil.MessageBoxShow("Please Enter Valid " + lblIPv6CIDR.Text);
                 txtIPv6CIDR.Focus();
                 return;
             }
@@ -57,7 +57,7 @@ namespace FxTest
             // text typed into the IPv6 field.
             if (System.Net.IPAddress.Parse(txtIPv6CIDR.Text).AddressFamily != System.Net.Sockets.AddressFamily.InterNetworkV6)
             {
-                FxTestUtil.MessageBoxShow("Please Enter Valid IP v6 Address for " + label4.Text);
+                FxTestUtil.MessageBoxShow("Please Enter Valid IP v6 Address for " + lblIPv6CIDR.Text);
                 txtIPv6CIDR.Focus();
                 return;
             }
@@ -89,10 +89,10 @@ namespace FxTest
                 return;
             }
 
-            if (string.IsNullOrEmpty(textBox1.Text))
+            if (string.IsNullOrEmpty(txtIPv4Prefix.Text))
             {
                 FxTestUtil.MessageBoxShow("Please Enter Decimal Number for IPv4 CIDR");
-                textBox1.Focus();
+                txtIPv4Prefix.Focus();
                 return;
             }
 
@@ -101,17 +101,17 @@ namespace FxTest
             string strInternetServer3 = "";
             // Server entries are trimmed. An empty box is saved as "" so that loading clears the
             // field.
-            if (!string.IsNullOrEmpty(is1.Text))
+            if (!string.IsNullOrEmpty(txtInternetServer1.Text))
             {
-                strInternetServer1 = is1.Text.Trim();
+                strInternetServer1 = txtInternetServer1.Text.Trim();
             }
-            if (!string.IsNullOrEmpty(is2.Text))
+            if (!string.IsNullOrEmpty(txtInternetServer2.Text))
             {
-                strInternetServer2 = is2.Text.Trim();
+                strInternetServer2 = txtInternetServer2.Text.Trim();
             }
-            if (!string.IsNullOrEmpty(is3.Text))
+            if (!string.IsNullOrEmpty(txtInternetServer3.Text))
             {
-                strInternetServer3 = is3.Text.Trim();
+                strInternetServer3 = txtInternetServer3.Text.Trim();
             }
             string strSDFFilterIP = "";
             // An empty port field is saved as "0", while an empty filter IP is saved as "".
@@ -191,7 +191,7 @@ namespace FxTest
             oProtoSettingsData.DataItems.Add(new ProtoSettingsDataItem
             {
                 ProtoSettings = ProtoSettings.UPF_IPv4_CIDR,
-                Value = txtIPv4CIDR.Text +"/"+ textBox1.Text
+                Value = txtIPv4CIDR.Text +"/"+ txtIPv4Prefix.Text
             });
 
             // Same "address/prefix" format. The IPv6 prefix box allows up to three digits.
@@ -230,7 +230,7 @@ namespace FxTest
             oProtoSettingsData.DataItems.Add(new ProtoSettingsDataItem()
             {
                 ProtoSettings = ProtoSettings.SMROnReportRequest,
-                Value = checkBox1.Checked ? "1" : "0"
+                Value = chkSMROnReportRequest.Checked ? "1" : "0"
             });
 
             // The volumes are saved as typed, with no trim or check.
@@ -295,7 +295,7 @@ namespace FxTest
             }
         }
 
-        private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtIPv4Prefix_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!char.IsControl(e.KeyChar)
                    && !char.IsDigit(e.KeyChar))
@@ -331,7 +331,7 @@ namespace FxTest
                             // Anything after a second slash is ignored.
                             string[] temp = oProtoSettingsDataItem.Value.Split('/');
                             txtIPv4CIDR.Text = temp[0];
-                            textBox1.Text = temp[1];
+                            txtIPv4Prefix.Text = temp[1];
                         }
                         else
                         {
@@ -352,17 +352,17 @@ namespace FxTest
                         }
                         break;
                     case ProtoSettings.InternetServer1:
-                        is1.Text = oProtoSettingsDataItem.Value;
+                        txtInternetServer1.Text = oProtoSettingsDataItem.Value;
                         break;
                     case ProtoSettings.InternetServer2:
-                        is2.Text = oProtoSettingsDataItem.Value;
+                        txtInternetServer2.Text = oProtoSettingsDataItem.Value;
                         break;
                     case ProtoSettings.InternetServer3:
-                        is3.Text = oProtoSettingsDataItem.Value;
+                        txtInternetServer3.Text = oProtoSettingsDataItem.Value;
                         break;
                     case ProtoSettings.SMROnReportRequest:
                         // Only the exact value "1" checks the box. Any other value unchecks it.
-                        checkBox1.Checked = oProtoSettingsDataItem.Value.ToString() == "1";
+                        chkSMROnReportRequest.Checked = oProtoSettingsDataItem.Value.ToString() == "1";
                         break;
                     case ProtoSettings.PFCP_SendSMROnSEResponse:
                         chkSEMonSER.Checked = oProtoSettingsDataItem.Value.ToString() == "1";

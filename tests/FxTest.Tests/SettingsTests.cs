@@ -12,7 +12,7 @@ namespace FxTest.Tests
         static readonly Dictionary<string, string> Valid = new Dictionary<string, string>()
         {
             { "txtSEID", "1000" }, { "txtTEID", "2000" }, { "txtIPv6CIDR", "2001:db8::1" }, { "txtIPv6Prefix", "64" },
-            { "txtIPv4CIDR", "10.45.0.0" }, { "textBox1", "16" }, { "is1", " 8.8.8.8 " }, { "txtInitialVolume", "5000" },
+            { "txtIPv4CIDR", "10.45.0.0" }, { "txtIPv4Prefix", "16" }, { "txtInternetServer1", " 8.8.8.8 " }, { "txtInitialVolume", "5000" },
             { "txtSDFFilterIP", "10.1.1.1" }, { "txtSDFFilterUEPort", "2152" }
         };
 
@@ -55,7 +55,7 @@ namespace FxTest.Tests
                 Assert.Equal("IPv4v6", Text(loaded.PFCPSettings, "cmbSessionType"));
                 Assert.Equal("9", Text(loaded.PFCPSettings, "cmbQCI"));
                 Assert.True(UI.Find<CheckBox>(loaded.PFCPSettings, "chkSEMonSER").Checked);
-                Assert.False(UI.Find<CheckBox>(loaded.PFCPSettings, "checkBox1").Checked);
+                Assert.False(UI.Find<CheckBox>(loaded.PFCPSettings, "chkSMROnReportRequest").Checked);
                 loaded.ParentForm.Dispose();
             }
         }
@@ -77,7 +77,7 @@ namespace FxTest.Tests
                     new[] { "txtIPv6Prefix", "64", "Please Enter Decimal Number for IPv6 CIDR" },
                     new[] { "txtIPv4CIDR", "2001:db8::2", "Please Enter IPv4 CIDR" },
                     new[] { "txtIPv4CIDR", "10.0.0.0", "Please Enter IP Valid v4 Address for IPv4 CIDR" },
-                    new[] { "textBox1", "8", "Please Enter Decimal Number for IPv4 CIDR" }
+                    new[] { "txtIPv4Prefix", "8", "Please Enter Decimal Number for IPv4 CIDR" }
                 };
                 foreach (string[] step in steps)
                 {
@@ -127,7 +127,7 @@ namespace FxTest.Tests
                 Fill(panel, Valid);
                 UI.Find<TextBox>(panel, "txtSDFFilterUEPort").Text = "";
                 UI.Find<ComboBox>(panel, "cmbSessionType").SelectedIndex = 1;
-                UI.Find<CheckBox>(panel, "checkBox1").Checked = true;
+                UI.Find<CheckBox>(panel, "chkSMROnReportRequest").Checked = true;
                 panel.SaveSettings();
 
                 ProtoSettingsData data = server.Next<ProtoSettingsData>(MessageTypes.PROTO_SETTINGS_SAVE_REQUEST);
@@ -164,7 +164,7 @@ namespace FxTest.Tests
             Assert.Equal("IPv4", Text(panel, "cmbSessionType"));
             Assert.Equal("10.9.9.9", Text(panel, "txtSDFFilterIP"));
             Assert.Equal("10.1.0.0", Text(panel, "txtIPv4CIDR"));
-            Assert.Equal("", Text(panel, "textBox1"));
+            Assert.Equal("", Text(panel, "txtIPv4Prefix"));
             settings.ParentForm.Dispose();
         }
     }
