@@ -14,7 +14,7 @@ namespace FxTest
         private Button btnSend;
         private Button btnCancel;
         private Label label1;
-        private ComboBox comboBox1;
+        private ComboBox cmbProtocolType;
         public UEInfo SelectedUEInfo { get; set; }
         public SimulatedUE SimulatedUE { get; set; }
 
@@ -27,7 +27,6 @@ namespace FxTest
             // Invoke runs Close on the thread that owns the control and waits until it finishes.
             control.Invoke(new MethodInvoker(() =>
             {
-                // Close the RequestDialog
                 Close();
             }));
         }
@@ -41,25 +40,25 @@ namespace FxTest
             FxTestApplication.FormTheme(this);
         }
 
-        private void FxTest_5GC_RequestDialog_Load(object sender, EventArgs e)
+        private void FxTest_PacketProtocolType_Load(object sender, EventArgs e)
         {
             // With the DropDownList style the text is always a listed entry, so selecting the
             // first one here keeps Send from finding nothing chosen.
-            comboBox1.SelectedIndex = 0;
+            cmbProtocolType.SelectedIndex = 0;
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbProtocolType_SelectedIndexChanged(object sender, EventArgs e)
         {             
         }
 
         private void btnSend_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(comboBox1.Text))
+            if (string.IsNullOrEmpty(cmbProtocolType.Text))
                 return;
 
             // Only the text before the first dash is the protocol number, so "43-IPv6-Route"
             // splits into three parts and still sends 43.
-            string[] parsedTypes = comboBox1.Text.Split('-');
+            string[] parsedTypes = cmbProtocolType.Text.Split('-');
 
             if (parsedTypes.Length == 0)
                 return;
@@ -87,7 +86,7 @@ namespace FxTest
             this.btnSend = new Button();
             this.btnCancel = new Button();
             this.label1 = new Label();
-            this.comboBox1 = new ComboBox();
+            this.cmbProtocolType = new ComboBox();
             this.SuspendLayout();
             // 
             // btnSend
@@ -120,11 +119,11 @@ namespace FxTest
             this.label1.TabIndex = 0;
             this.label1.Text = "Protocol Type";
             // 
-            // comboBox1
+            // cmbProtocolType
             // 
-            this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox1.FormattingEnabled = true;
-            this.comboBox1.Items.AddRange(new object[] {
+            this.cmbProtocolType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cmbProtocolType.FormattingEnabled = true;
+            this.cmbProtocolType.Items.AddRange(new object[] {
             "0-HOPOPT",
             "1-ICMP",
             "2-IGMP",
@@ -269,10 +268,10 @@ namespace FxTest
             "143-Ethernet",
             "144-AGGFRAG",
             "145-NSH"});
-            this.comboBox1.Location = new Point(177, 48);
-            this.comboBox1.Name = "comboBox1";
-            this.comboBox1.Size = new Size(185, 21);
-            this.comboBox1.TabIndex = 1;
+            this.cmbProtocolType.Location = new Point(177, 48);
+            this.cmbProtocolType.Name = "cmbProtocolType";
+            this.cmbProtocolType.Size = new Size(185, 21);
+            this.cmbProtocolType.TabIndex = 1;
             // 
             // FxTest_PacketProtocolType
             // 
@@ -280,7 +279,7 @@ namespace FxTest
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(482, 185);
-            this.Controls.Add(this.comboBox1);
+            this.Controls.Add(this.cmbProtocolType);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnSend);
@@ -289,7 +288,7 @@ namespace FxTest
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Send Packet Request";
-            this.Load += new EventHandler(this.FxTest_5GC_RequestDialog_Load);
+            this.Load += new EventHandler(this.FxTest_PacketProtocolType_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

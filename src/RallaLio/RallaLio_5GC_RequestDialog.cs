@@ -529,8 +529,8 @@ namespace RallaLio
                 cmbNGAPInitial.Visible = false;
                 cmbUplinkNas.Visible = false;
 
-                label3.Visible = false;
-                label4.Visible = false;
+                lblNGAPInitial.Visible = false;
+                lblUplinkNas.Visible = false;
 
                 cmbNasTemplate.Items.Clear();
                 cmbNGAPInitial.Items.Clear();
@@ -543,7 +543,7 @@ namespace RallaLio
 
                         oTemplateListRequest.List1 = "PFCP";
 
-                        label2.Text = "PFCP";
+                        lblNasTemplate.Text = "PFCP";
                         cmbRequest.Items.Clear();
                         cmbRequest.Items.Add("PFCP Session Establishment Request");
                         cmbRequest.Items.Add("PFCP Session Modification Request");
@@ -556,7 +556,7 @@ namespace RallaLio
                         // List2 carries the subtype as decimal text. For example, a subtype of 7
                         // is sent as "7".
                         oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
-                        label2.Text = "HSS";
+                        lblNasTemplate.Text = "HSS";
 
                         cmbRequest.Items.Clear();
                         // The order of each list below fixes the request index used in
@@ -599,7 +599,7 @@ namespace RallaLio
 
                     case (uint)TransactionTypes.SPECIFICATION_INTERFACE_4G_EIR_S13:
                         oTemplateListRequest.List1 = "4GEIR";
-                        label2.Text = "4G-EIR";
+                        lblNasTemplate.Text = "4G-EIR";
                         cmbRequest.Items.Add("Equipment Identity Request");
                         oTemplateListRequest.List2 = "0";
                         cmbRequest.SelectedIndex = 0;
@@ -610,7 +610,7 @@ namespace RallaLio
 
                     case (uint)TransactionTypes.SPECIFICATION_INTERFACE_GX:
                         oTemplateListRequest.List1 = "PCRF";
-                        label2.Text = "PCRF";
+                        lblNasTemplate.Text = "PCRF";
                         oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
                         
                         cmbRequest.Items.Add("CreditControlRequest");
@@ -622,7 +622,7 @@ namespace RallaLio
                         break;
                     case (uint)TransactionTypes.SPECIFICATION_INTERFACE_PGW:
                         oTemplateListRequest.List1 = "PGW";
-                        label2.Text = "PGW";
+                        lblNasTemplate.Text = "PGW";
                         cmbRequest.Items.Clear();
                         cmbRequest.Items.Add("Create Session Request");
                         cmbRequest.Items.Add("Modify Bearer Request");
@@ -639,7 +639,7 @@ namespace RallaLio
                         break;
                     case (uint)TransactionTypes.SPECIFICATION_INTERFACE_AAA_SWa:
                         oTemplateListRequest.List1 = "AAA";
-                        label2.Text = "AAA";
+                        lblNasTemplate.Text = "AAA";
                         oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
                         cmbRequest.Items.Clear();
                         if (this.FxTEApplicationTypeSubType == (uint)Gx_Subtypes.SPECIFICATION_INTERFACE_WiFi_WPA_Authentication)
@@ -652,7 +652,7 @@ namespace RallaLio
                         break;
                     case (uint)TransactionTypes.SPECIFICATION_INTERFACE_CHF:
                         oTemplateListRequest.List1 = "CHF";
-                        label2.Text = "CHF";
+                        lblNasTemplate.Text = "CHF";
                         oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
 
                         cmbRequest.Items.Add("CreditControlRequest");
@@ -668,7 +668,7 @@ namespace RallaLio
                     case (uint)TransactionTypes.SPECIFICATION_INTERFACE_PGW_GN_41:
 
                         oTemplateListRequest.List1 = "GGSN";
-                        label2.Text = "GGSN";
+                        lblNasTemplate.Text = "GGSN";
                         oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
 
                         cmbRequest.Items.Add("CreatePDPContextRequest");
@@ -693,7 +693,7 @@ namespace RallaLio
 
         public RallaLioSocket FxSocket;
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbNGAPInitial_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }

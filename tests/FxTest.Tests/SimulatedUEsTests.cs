@@ -78,7 +78,7 @@ namespace FxTest.Tests
 
                 FxTest_PacketProtocolType packet = new FxTest_PacketProtocolType() { oFxTestUEs = ues, SimulatedUE = ues.SimulatedUEList[0], FxSocket = engine.Socket };
                 packet.Show();
-                UI.Find<ComboBox>(packet, "comboBox1").SelectedIndex = 1;
+                UI.Find<ComboBox>(packet, "cmbProtocolType").SelectedIndex = 1;
                 UI.Find<Button>(packet, "btnSend").PerformClick();
 
                 UI.PumpUntil(() => ues.SimulatedUEList[0].PFCPPktsSent == "1");
