@@ -93,7 +93,7 @@ namespace FxTest
         public static void FormTheme(Form form)
         {
             form.BackColor = FxTestApplication.BackGroundColor;
-            FxTestApplication.ControlTheme((Control)form);
+            FxTestApplication.ControlTheme(form);
         }
 
         public static FxTestTerminal MainForm { get; set; }

@@ -167,7 +167,7 @@ namespace FxTest
         /// </summary>
         public String GetString(Int32 sPos, Int32 stringsizeInStruct)
         {
-            return System.Text.Encoding.ASCII.GetString(this.buffer, sPos, (Int32)(stringsizeInStruct));
+            return System.Text.Encoding.ASCII.GetString(this.buffer, sPos, stringsizeInStruct);
         }
     }
     #endregion

@@ -234,80 +234,80 @@ namespace FxTest
                 switch (id)
                 {
                     case PFCP__UEIP:
-                        return IPAddress.Parse( ((PFCPStats)DataObj).ue_ip.ToString()).ToString();
+                        return IPAddress.Parse(((PFCPStats)DataObj).ue_ip.ToString()).ToString();
                     case PFCP__ACCESS_TEID:
-                        return (((PFCPStats)DataObj).access_teid.ToString());
+                        return ((PFCPStats)DataObj).access_teid.ToString();
                     case PFCP__UPF_TEID:
-                        return (((PFCPStats)DataObj).upf_teid.ToString());
+                        return ((PFCPStats)DataObj).upf_teid.ToString();
                     case PFCP__PKTS_SENT:
-                        return (((PFCPStats)DataObj).pkts_sent.ToString());
+                        return ((PFCPStats)DataObj).pkts_sent.ToString();
                     case PFCP__PKTS_RECV:
-                        return (((PFCPStats)DataObj).pkts_recv.ToString());
+                        return ((PFCPStats)DataObj).pkts_recv.ToString();
                     case PFCP__BYTES_SENT:
-                        return (((PFCPStats)DataObj).bytes_sent.ToString());
+                        return ((PFCPStats)DataObj).bytes_sent.ToString();
                     case PFCP__BYTES_RECV:
-                        return (((PFCPStats)DataObj).bytes_recv.ToString());
+                        return ((PFCPStats)DataObj).bytes_recv.ToString();
                     case PFCP__CP_SEID:
-                        return (((PFCPStats)DataObj).cp_seid.ToString());
+                        return ((PFCPStats)DataObj).cp_seid.ToString();
                     case PFCP__UP_SEID:
-                        return (((PFCPStats)DataObj).up_seid.ToString());
+                        return ((PFCPStats)DataObj).up_seid.ToString();
 
                     //PGW START...
 
                     case PGW__SGW_TEID:
                         if (((PGWUEInfo)DataObj).SGWTeid == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).SGWTeid.ToString());
+                        return ((PGWUEInfo)DataObj).SGWTeid.ToString();
                     case PGW__PGW_TEID:
                         if (((PGWUEInfo)DataObj).PGWTeid == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).PGWTeid.ToString());
+                        return ((PGWUEInfo)DataObj).PGWTeid.ToString();
                     case PGW__PGW_SessionId_1:
                         if (((PGWUEInfo)DataObj).SessionId_1 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).SessionId_1.ToString());
+                        return ((PGWUEInfo)DataObj).SessionId_1.ToString();
                     case PGW__PGW_Status_1:
-                        return (((PGWUEInfo)DataObj).Status_1.ToString());
+                        return ((PGWUEInfo)DataObj).Status_1.ToString();
                     case PGW__PGW_UEIP_1:
                         if (((PGWUEInfo)DataObj).UEIP_1 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).UEIP_1.ToString());
+                        return ((PGWUEInfo)DataObj).UEIP_1.ToString();
                     case PGW__PGW_UPF_TEID_1:
                         if (((PGWUEInfo)DataObj).UPFTEID_1 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).UPFTEID_1.ToString());
+                        return ((PGWUEInfo)DataObj).UPFTEID_1.ToString();
                     case PGW__PGW_RANIP_1:
                         if (((PGWUEInfo)DataObj).RANIP_1 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).RANIP_1.ToString());
+                        return ((PGWUEInfo)DataObj).RANIP_1.ToString();
                     case PGW__PGW_RANTEID_1:
                         if (((PGWUEInfo)DataObj).RANTEID_1 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).RANTEID_1.ToString());
+                        return ((PGWUEInfo)DataObj).RANTEID_1.ToString();
                     case PGW__PGW_SessionId_2:
                         if (((PGWUEInfo)DataObj).SessionId_2 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).SessionId_2.ToString());
+                        return ((PGWUEInfo)DataObj).SessionId_2.ToString();
                     case PGW__PGW_Status_2:
                         if (((PGWUEInfo)DataObj).Status_2 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).Status_2.ToString());
+                        return ((PGWUEInfo)DataObj).Status_2.ToString();
                     case PGW__PGW_UEIP_2:
                         if (((PGWUEInfo)DataObj).UEIP_2 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).UEIP_2.ToString());
+                        return ((PGWUEInfo)DataObj).UEIP_2.ToString();
                     case PGW__PGW_UPF_TEID_2:
                         if (((PGWUEInfo)DataObj).UPFTEID_2 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).UPFTEID_2.ToString());
+                        return ((PGWUEInfo)DataObj).UPFTEID_2.ToString();
                     case PGW__PGW_RANIP_2:
                         if (((PGWUEInfo)DataObj).RANIP_2 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).RANIP_2.ToString());
+                        return ((PGWUEInfo)DataObj).RANIP_2.ToString();
                     case PGW__PGW_RANTEID_2:
                         if (((PGWUEInfo)DataObj).RANTEID_2 == 0)
                             return "";
-                        return (((PGWUEInfo)DataObj).RANTEID_2.ToString());
+                        return ((PGWUEInfo)DataObj).RANTEID_2.ToString();
                 }
             }
             return "";
@@ -719,7 +719,7 @@ namespace FxTest
                     if (U32_5 == 0)
                         return "";
                     else
-                        return ( IPAddress.Parse(U32_5.ToString())).ToString();
+                        return IPAddress.Parse(U32_5.ToString()).ToString();
                 }
                 else
                     return "";

@@ -240,8 +240,7 @@ namespace FxTest
         /// </summary>
         public string ErrorStr { get
             {
-                String s;
-                s = "";
+                String s = "";
                 if (NASErrorMessage == 0 && NASErrorCause == 0)
                 {
                     s = "";

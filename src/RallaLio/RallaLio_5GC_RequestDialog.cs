@@ -430,7 +430,7 @@ namespace RallaLio
                         // look up their templates on these interfaces.
                         cmbNasTemplate.Items.Add(LTemplateListResponse.Templates[i].TemplateName);
                     }
-                    else if( LTemplateListResponse.Templates[i].Interface == (uint) (Interfaces.InterfaceGGSN) &&
+                    else if( LTemplateListResponse.Templates[i].Interface == (uint)Interfaces.InterfaceGGSN &&
                         LTemplateListResponse.Templates[i].TemplateId == iMessageTemplateID)
                     {
                         // GGSN templates are filtered by the id from FindMessageTemplateID. When
@@ -502,8 +502,7 @@ namespace RallaLio
                 // response later rebuilds them through load_template.
                 cmbRequest.SelectedIndex = 0;
 
-                TemplateListRequest oTemplateListRequest;
-                oTemplateListRequest = new TemplateListRequest();
+                TemplateListRequest oTemplateListRequest = new TemplateListRequest();
 
                 // List1 and List2 name the template groups the server should return for this
                 // dialog.
@@ -517,8 +516,7 @@ namespace RallaLio
             }
             else
             {
-                TemplateListRequest oTemplateListRequest;
-                oTemplateListRequest = new TemplateListRequest();
+                TemplateListRequest oTemplateListRequest = new TemplateListRequest();
 
                 oTemplateListRequest.List1 = "";
                 oTemplateListRequest.List2 = "";
@@ -555,7 +553,7 @@ namespace RallaLio
                         oTemplateListRequest.List1 = "HSS";
                         // List2 carries the subtype as decimal text. For example, a subtype of 7
                         // is sent as "7".
-                        oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
+                        oTemplateListRequest.List2 = this.FxTEApplicationTypeSubType.ToString();
                         lblNasTemplate.Text = "HSS";
 
                         cmbRequest.Items.Clear();
@@ -611,7 +609,7 @@ namespace RallaLio
                     case (uint)TransactionTypes.SPECIFICATION_INTERFACE_GX:
                         oTemplateListRequest.List1 = "PCRF";
                         lblNasTemplate.Text = "PCRF";
-                        oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
+                        oTemplateListRequest.List2 = this.FxTEApplicationTypeSubType.ToString();
                         
                         cmbRequest.Items.Add("CreditControlRequest");
                         cmbRequest.SelectedIndex = 0;
@@ -640,7 +638,7 @@ namespace RallaLio
                     case (uint)TransactionTypes.SPECIFICATION_INTERFACE_AAA_SWa:
                         oTemplateListRequest.List1 = "AAA";
                         lblNasTemplate.Text = "AAA";
-                        oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
+                        oTemplateListRequest.List2 = this.FxTEApplicationTypeSubType.ToString();
                         cmbRequest.Items.Clear();
                         if (this.FxTEApplicationTypeSubType == (uint)Gx_Subtypes.SPECIFICATION_INTERFACE_WiFi_WPA_Authentication)
                         {
@@ -653,7 +651,7 @@ namespace RallaLio
                     case (uint)TransactionTypes.SPECIFICATION_INTERFACE_CHF:
                         oTemplateListRequest.List1 = "CHF";
                         lblNasTemplate.Text = "CHF";
-                        oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
+                        oTemplateListRequest.List2 = this.FxTEApplicationTypeSubType.ToString();
 
                         cmbRequest.Items.Add("CreditControlRequest");
                         cmbRequest.SelectedIndex = 0;
@@ -669,7 +667,7 @@ namespace RallaLio
 
                         oTemplateListRequest.List1 = "GGSN";
                         lblNasTemplate.Text = "GGSN";
-                        oTemplateListRequest.List2 = (this.FxTEApplicationTypeSubType).ToString();
+                        oTemplateListRequest.List2 = this.FxTEApplicationTypeSubType.ToString();
 
                         cmbRequest.Items.Add("CreatePDPContextRequest");
                         cmbRequest.Items.Add("UpdatePDPContextRequest");

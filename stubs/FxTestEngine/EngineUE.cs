@@ -137,7 +137,7 @@ namespace FxTestEngine
                     ApplyGTP(ue, request);
                     break;
                 case FxTestApplicationType.GGSN:
-                    ue.U32_2 = 16 + 2 * request;
+                    ue.U32_2 = (uint)MessageTypes.CREATE_PDP_CONTEXT_REQUEST + 2 * request;
                     ApplyGTP(ue, request);
                     break;
                 case FxTestApplicationType.PCRF:
