@@ -179,17 +179,17 @@ namespace FxTest.Reports
                     // match the order of AddColumn calls.
                     if (dataTable.Rows[i][j] is double)
                     {
-                        double val2 = Convert.ToDouble(dataTable.Rows[i][j]);
-                        if (val2 < 0)
+                        double value = Convert.ToDouble(dataTable.Rows[i][j]);
+                        if (value < 0)
                         {
                             // A negative double at or below -99998 renders as an empty cell, but
                             // it is still added into the subtotal and the final total.
-                            if (val2 > -99998) // -99998 <<- Means print nothing on sum or sub total.
+                            if (value > -99998) // -99998 <<- Means print nothing on sum or sub total.
                             {
                                 // Other negatives show as their absolute value in brackets and
                                 // red, so -12.5 prints as (12.50) with the current culture's
                                 // currency symbol.
-                                row.Cells[j].AddParagraph("(" + Math.Abs(val2).ToString("C2") + ")");
+                                row.Cells[j].AddParagraph("(" + Math.Abs(value).ToString("C2") + ")");
                                 row.Cells[j].Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(238, 21, 75);
                             }
                             else
@@ -199,13 +199,13 @@ namespace FxTest.Reports
                         }
                         else
                         {
-                            row.Cells[j].AddParagraph(val2.ToString("C2"));
+                            row.Cells[j].AddParagraph(value.ToString("C2"));
                         }
                     }
                     else if (dataTable.Rows[i][j] is int)
                     {
-                        int val2 = Convert.ToInt32(dataTable.Rows[i][j]);
-                        if (val2 < -99998)
+                        int value = Convert.ToInt32(dataTable.Rows[i][j]);
+                        if (value < -99998)
                         {
                             row.Cells[j].AddParagraph("");
                         }
@@ -219,8 +219,8 @@ namespace FxTest.Reports
                             {
                                 // When a format is set, the value is passed through its string
                                 // form to Int64, so a non-integral value throws a FormatException.
-                                string val = string.Format(PDFColumns[j].Format, Convert.ToInt64(dataTable.Rows[i][j].ToString()));
-                                row.Cells[j].AddParagraph(val);
+                                string text = string.Format(PDFColumns[j].Format, Convert.ToInt64(dataTable.Rows[i][j].ToString()));
+                                row.Cells[j].AddParagraph(text);
 
                             }
 
@@ -238,8 +238,8 @@ namespace FxTest.Reports
                             // formatted as they are.
                             long number;
                             object cell = dataTable.Rows[i][j];
-                            string val = string.Format(PDFColumns[j].Format, long.TryParse(cell.ToString(), out number) ? number : cell);
-                            row.Cells[j].AddParagraph(val);
+                            string text = string.Format(PDFColumns[j].Format, long.TryParse(cell.ToString(), out number) ? number : cell);
+                            row.Cells[j].AddParagraph(text);
                             
                         }
                     }
@@ -337,20 +337,20 @@ namespace FxTest.Reports
             {
                 // Page count is the row count divided by 60, rounded up, so 121 rows give 3 pages.
                 // No rows give zero pages and no table at all.
-                int pagesize = dataTable.Rows.Count / RowsPerPage;
-                double pages = dataTable.Rows.Count % RowsPerPage;
-                if (pages > 0)
+                int pageCount = dataTable.Rows.Count / RowsPerPage;
+                int remainder = dataTable.Rows.Count % RowsPerPage;
+                if (remainder > 0)
                 {
-                    pagesize++;
+                    pageCount++;
                 }
-                for (int i = 0; i < pagesize; i++)
+                for (int i = 0; i < pageCount; i++)
                 {
                     // Each page gets its own table, and the columns and header are re-added to it.
                     initTable();
                     RenderHeader();
                     RenderRows(i);
 
-                    if (i + 1 < pagesize)
+                    if (i + 1 < pageCount)
                     {
                         pSection.AddPageBreak();
                         // The parent report repeats its sub-heading before each following page's
