@@ -1,11 +1,3 @@
-using System.Windows.Forms;
-using System.Runtime.ConstrainedExecution;
-
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-
-
-
 namespace FxTest
 {
     /// <summary>

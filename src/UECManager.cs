@@ -1,11 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using System.Net.Sockets;
-
-using Newtonsoft.Json;
-
-
 
 namespace FxTest
 {

@@ -1,4 +1,3 @@
-using MigraDocCore.DocumentObjectModel;
 using System;
 using System.Windows.Forms;
 
