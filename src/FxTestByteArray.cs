@@ -2,7 +2,7 @@ namespace FxTest
 {
     using System;
 
-    #region Stuctures used by FxTestWindows
+    #region Structures used by FxTestWindows
     /// <summary>
     /// Writes values at rsize and advances it; bsize records the allocated length. No write checks
     /// the bound, so an overrun throws IndexOutOfRangeException.

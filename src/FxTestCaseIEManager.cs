@@ -293,7 +293,7 @@ namespace FxTest
                     //Second line
                     if (i < n)
                     {
-                        //Check fulllrow
+                        //Check full row
                         if (fConfig.Form[i].FullRow == 1)
                         {
                             continue;
